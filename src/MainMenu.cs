@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public void SendFeedbackMail ()
 	{
-		
+		Application.OpenURL ("mailto:feedback@lansavio.example?subject=Shark%20Hunting%20Feedback");
 	}
 	public void Privacy()
 	{

@@ -15,9 +15,9 @@ public class Object_Movement_Basic : MonoBehaviour
 	{
 
 		IsDie = false;
-		// Reads "Level", not Level_fps. Values outside 1 to 5 keep the MoveSpeed set in the
+		// Reads the hunting level, Level_fps. Values outside 1 to 5 keep the MoveSpeed set in the
 		// inspector.
-		switch (PlayerPrefs.GetInt ("Level")) {
+		switch (PlayerPrefs.GetInt ("Level_fps")) {
 		case 1:
 			MoveSpeed=2f;
 			break;
