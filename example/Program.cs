@@ -212,6 +212,7 @@ public static class Game
         var whale = Go("KillerWhale", spawner, false, "Flesh");
         whale.AddComponent<Collider>();
         var om = whale.AddComponent<Object_Movement_Basic>();
+        om.MoveSpeed = 4f;
         om.HealthBar = Go("HealthBar", whale);
         om.LevelManager = lm.gameObject;
         sp.Spawner_Objs = new[] { whale };
