@@ -94,7 +94,7 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Scripts() => objects.ToArray().Where(g => g.activeInHierarchy)
+        static IEnumerable<MonoBehaviour> Scripts() => objects.ToArray()
             .SelectMany(g => g.comps.OfType<MonoBehaviour>().ToArray()).Where(b => b.enabled && b && b.gameObject.activeInHierarchy);
 
         internal static void Run(MonoBehaviour owner, IEnumerator routine)

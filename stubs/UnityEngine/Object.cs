@@ -25,21 +25,21 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f) => Host.Destroy(obj, t);
 
-        public static Object Instantiate(Object original) => Copy((GameObject)original, null);
+        public static Object Instantiate(Object original) => Copy((GameObject)original);
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            var go = Copy((GameObject)original, null);
+            var go = Copy((GameObject)original);
             go.transform.position = position;
             go.transform.rotation = rotation;
             return go;
         }
 
         // A deep copy whose fields that point into the copied hierarchy point at the copy's counterparts.
-        static GameObject Copy(GameObject original, Transform parent)
+        static GameObject Copy(GameObject original)
         {
             var map = new Dictionary<Object, Object>();
-            var go = Copy(original, parent, map);
+            var go = Copy(original, null, map);
             go.name = original.name + "(Clone)";
             foreach (var b in map.Values.OfType<MonoBehaviour>())
                 for (var t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
