@@ -180,7 +180,7 @@ public static class Game
         var death = Go("PlayerDeath", active: false);
         var shark = Go("Shark", tag: "sharks");
         shark.AddComponent<hoMove>();
-        shark.AddComponent<Animation>();
+        shark.AddComponent<Animation>().AddClip(new AnimationClip { name = "PA_SharkBiteClip" }, "PA_SharkBiteClip");
         shark.AddComponent<Collider>();
         var pain = new Texture2D { name = "pain" };
 

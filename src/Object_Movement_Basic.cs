@@ -93,8 +93,8 @@ public class Object_Movement_Basic : MonoBehaviour
 				}
 				if(life1!=null||life2!=null)
 				{
-					life1.SetActive(false);
-					life2.SetActive(false);
+					if(life1!=null) life1.SetActive(false);
+					if(life2!=null) life2.SetActive(false);
 				}
 				if (transform.root.GetComponent<AudioSource> ()) {
 					transform.root.GetComponent<AudioSource> ().Play ();

@@ -53,8 +53,8 @@ public class ScubaHealth : MonoBehaviour
 				cols.gameObject.GetComponent<hoMove> ().Pause ();
 			}
 			cols.gameObject.transform.LookAt (LookAtObject.transform);
-			// The bite clip only plays when the Animation component's name matches the clip name.
-			if (cols.gameObject.GetComponent<Animation> ().name.Equals ("PA_SharkBiteClip")) {
+			// The bite clip only plays when the shark's Animation holds it.
+			if (cols.gameObject.GetComponent<Animation> () && cols.gameObject.GetComponent<Animation> ().GetClip ("PA_SharkBiteClip")) {
 				cols.gameObject.GetComponent<Animation> ().Play ("PA_SharkBiteClip");
 			}
 			GameObject painFadeInstance = (GameObject)Instantiate (painFadeObj);
@@ -63,7 +63,7 @@ public class ScubaHealth : MonoBehaviour
 			StartCoroutine (HealthDealy ());
 
 			
-			if (GetComponent<AudioSource> () != null||AttackSound_!=null && !GetComponent < AudioSource > ().isPlaying)
+			if (GetComponent<AudioSource> () != null&&AttackSound_!=null && !GetComponent < AudioSource > ().isPlaying)
 			{
 				Camera.main.GetComponent<AudioSource> ().PlayOneShot (AttackSound_);
 			}

@@ -161,7 +161,7 @@ public class JobTests : GameTest
     {
         Dive();
         for (int i = 0; i < 5; i++) Do("hit ScubaPlayer Shark", "wait 1");
-        Assert.True(Active("Scooter"));
+        Assert.True(Active("Scooter") && GameObject.Find("Shark").GetComponent<Animation>().IsPlaying("PA_SharkBiteClip"));
         Do("hit ScubaPlayer Shark");
         Assert.True(!Active("Scooter") && !Active("Controls") && Active("PlayerDeath"));
         Do("wait 4.4");

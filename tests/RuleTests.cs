@@ -78,6 +78,19 @@ public class RuleTests : GameTest
         Assert.Equal(0.6f, Health, 3);
     }
 
+    // A diver with no audio source, or a shark with no Animation, still bites once a second at most.
+    [Theory]
+    [InlineData("ScubaPlayer")]
+    [InlineData("Shark")]
+    public void BiteWithoutSoundOrAnimation(string lacking)
+    {
+        Play("scuba", 1);
+        var go = GameObject.Find(lacking);
+        UnityEngine.Object.Destroy(lacking == "Shark" ? go.GetComponent<Animation>() : go.GetComponent<AudioSource>());
+        Do("wait 0.02", "hit ScubaPlayer Shark", "wait 0.5", "hit ScubaPlayer Shark");
+        Assert.Equal(0.8f, Health, 3);
+    }
+
     [Fact]
     public void UnknownProductGrantsNothing()
     {

@@ -51,9 +51,17 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
     }
 
+    public class AnimationClip : Object { }
+
     public class Animation : Behaviour
     {
-        public void Play(string animation) { }
+        readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        string playing;
+
+        public void AddClip(AnimationClip clip, string newName) => clips[newName] = clip;
+        public AnimationClip GetClip(string name) => clips.GetValueOrDefault(name);
+        public void Play(string animation) => playing = GetClip(animation) ? animation : playing;
+        public bool IsPlaying(string name) => playing == name;
     }
 
     public class RectTransform : Transform { }
