@@ -9,7 +9,7 @@ using System;
 /// </summary>
 public class CarSelectionScript : MonoBehaviour
 {
-    private int CurrentcarIndex = 0;
+    private int CurrentGunIndex = 0;
 
 	public GameObject[] CarSelectionCamra;
 	public GameObject Loading_image;
@@ -37,14 +37,14 @@ public class CarSelectionScript : MonoBehaviour
     {
 
         // Wraps past the last entry: with three cameras, index 2 goes back to 0.
-        CurrentcarIndex++;
+        CurrentGunIndex++;
 
-        if (CurrentcarIndex < CarSelectionCamra.Length)
+        if (CurrentGunIndex < CarSelectionCamra.Length)
         {
-			CarSelectionCamra[CurrentcarIndex].gameObject.SetActive(true);
-			CarSelectionCamra[CurrentcarIndex - 1].gameObject.SetActive(false);
-            GunImages[CurrentcarIndex].gameObject.SetActive(true);
-			GunImages[CurrentcarIndex - 1].gameObject.SetActive(false);    
+			CarSelectionCamra[CurrentGunIndex].gameObject.SetActive(true);
+			CarSelectionCamra[CurrentGunIndex - 1].gameObject.SetActive(false);
+            GunImages[CurrentGunIndex].gameObject.SetActive(true);
+			GunImages[CurrentGunIndex - 1].gameObject.SetActive(false);    
 			Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
         }
         else
@@ -56,13 +56,13 @@ public class CarSelectionScript : MonoBehaviour
 				CarSelectionCamra[i].gameObject.SetActive(false);
 				GunImages[i].gameObject.SetActive(false);
 			}
-            CurrentcarIndex = 0;
-			CarSelectionCamra[CurrentcarIndex].gameObject.SetActive(true);
-            GunImages[CurrentcarIndex].gameObject.SetActive(true);
+            CurrentGunIndex = 0;
+			CarSelectionCamra[CurrentGunIndex].gameObject.SetActive(true);
+            GunImages[CurrentGunIndex].gameObject.SetActive(true);
 			Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
         }
 
-		Debug.Log ("naaaaaa" + CarSelectionCamra[CurrentcarIndex].gameObject.name);
+		Debug.Log ("naaaaaa" + CarSelectionCamra[CurrentGunIndex].gameObject.name);
 
     }
 
@@ -71,13 +71,13 @@ public class CarSelectionScript : MonoBehaviour
     public void Previous_SwitchCar()
     {
         // Does not wrap: at index 0 the previous button does nothing.
-        if (CurrentcarIndex > 0)
+        if (CurrentGunIndex > 0)
         {
-            CurrentcarIndex--;
-			CarSelectionCamra[CurrentcarIndex].gameObject.SetActive(true);
-			CarSelectionCamra[CurrentcarIndex + 1].gameObject.SetActive(false);
-            GunImages[CurrentcarIndex].gameObject.SetActive(true);
-			GunImages[CurrentcarIndex + 1].gameObject.SetActive(false);
+            CurrentGunIndex--;
+			CarSelectionCamra[CurrentGunIndex].gameObject.SetActive(true);
+			CarSelectionCamra[CurrentGunIndex + 1].gameObject.SetActive(false);
+            GunImages[CurrentGunIndex].gameObject.SetActive(true);
+			GunImages[CurrentGunIndex + 1].gameObject.SetActive(false);
 			Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
 			
         }
@@ -89,9 +89,9 @@ public class CarSelectionScript : MonoBehaviour
     {
 		// The active camera object's name is the stored choice, so renaming that object changes
 		// what is saved.
-		PlayerPrefs.SetString("SelectedCArs", CarSelectionCamra[CurrentcarIndex].gameObject.name);
+		PlayerPrefs.SetString("SelectedCArs", CarSelectionCamra[CurrentGunIndex].gameObject.name);
 		PlayerPrefs.Save();
-		Debug.Log ("naaaaaa" + CarSelectionCamra[CurrentcarIndex].gameObject.name);
+		Debug.Log ("naaaaaa" + CarSelectionCamra[CurrentGunIndex].gameObject.name);
 		Loading_image.SetActive (true);
 		Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
         guns.SetActive(false);
@@ -116,13 +116,13 @@ public class CarSelectionScript : MonoBehaviour
 	public void LockDialogue_Btn()
 	{
 		
-        if (CurrentcarIndex == 1)
+        if (CurrentGunIndex == 1)
         {
 			if (PlayerPrefs.GetString ("Comp_Lock").Equals ("Comp_Azad"))
             {
             }
         }
-		else if(CurrentcarIndex == 2)
+		else if(CurrentGunIndex == 2)
         {
 			if (PlayerPrefs.GetString ("Carotourus_Lock").Equals ("carotourus_azad"))
             {

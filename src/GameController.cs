@@ -14,7 +14,7 @@ using UnityEngine.EventSystems;
 public class GameController : MonoBehaviour
 {
 
-    private int currentindexcamra;
+    private int currentCameraIndex;
     public GameObject MainCanves;
 
     public GameObject PauseDialogue;

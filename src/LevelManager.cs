@@ -99,14 +99,14 @@ public class LevelManager : MonoBehaviour
 
 
 	}
-	IEnumerator DelayDath ()
+	IEnumerator DelayDeath ()
 	{
 		yield return new WaitForSeconds (3.9f);
 		iTween.CameraFadeAdd ();
 
 		iTween.CameraFadeTo (1.0f, 1f);
 	}
-	IEnumerator LoadGAmeOver ()
+	IEnumerator LoadGameOver ()
 	{
 				yield return new WaitForSeconds (4.1f);
 				FailDialogue_.SetActive (true);
@@ -116,7 +116,7 @@ public class LevelManager : MonoBehaviour
 				Debug.Log ("over");
 
 	}
-	IEnumerator LoadGAmeOverLoadLevel ()
+	IEnumerator LoadGameOverLoadLevel ()
 	{
 		yield return new WaitForSeconds (4.8f);
 		SceneManager.LoadScene ("LevelComplete");
@@ -139,9 +139,9 @@ public class LevelManager : MonoBehaviour
 		iTween.CameraFadeAdd ();
 
 		iTween.CameraFadeFrom (1f, 1f);
-		StartCoroutine (DelayDath ());
+		StartCoroutine (DelayDeath ());
 		StartCoroutine (StopShark ());
-		StartCoroutine (LoadGAmeOver ());
-		StartCoroutine (LoadGAmeOverLoadLevel ());
+		StartCoroutine (LoadGameOver ());
+		StartCoroutine (LoadGameOverLoadLevel ());
 	}
 }

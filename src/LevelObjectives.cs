@@ -20,9 +20,9 @@ public class LevelObjectives : MonoBehaviour {
 	void Update () {
 	
 	}
-    void OnTriggerEnter(Collider stay)
+    void OnTriggerEnter(Collider col)
     {
-        if (stay.gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player")
         {
             if (NextTarget != null)
             {
@@ -34,7 +34,7 @@ public class LevelObjectives : MonoBehaviour {
             {
                 // With no next target the player's rigidbody is frozen, so a last marker should
                 // leave NextTarget empty.
-                stay.GetComponentInParent<Rigidbody>().isKinematic = true;
+                col.GetComponentInParent<Rigidbody>().isKinematic = true;
             }
 
             this.gameObject.GetComponent<Renderer>().enabled = false;
@@ -54,7 +54,7 @@ public class LevelObjectives : MonoBehaviour {
             // Level completion is checked after hiding, so it still runs when NextTarget is set.
             if (isLatTraget)
             {
-                stay.GetComponentInParent<Rigidbody>().isKinematic = true;
+                col.GetComponentInParent<Rigidbody>().isKinematic = true;
 
                 Debug.Log("levelcompletd");
                 GameObject.Find("GameController").GetComponent<GameController>().SendMessage("LevelCompleted");

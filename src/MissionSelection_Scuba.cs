@@ -8,14 +8,14 @@ public GameObject loadingImage;
 	Ray myRay;
 	public GameObject[] Buttons;
 	public int unlocking_no;
-	int Buttton_No;
+	int Button_No;
 	// Use this for initialization
 	
 	int levelNum = 1;
 	void Awake ()
 	{
 		Time.timeScale = 1;
-		Buttton_No = 1;
+		Button_No = 1;
 	}
 	// Use this for initialization
 	void Start ()
@@ -34,7 +34,7 @@ public GameObject loadingImage;
 	/// </summary>
 	public void myBtnUpFunctions (int btn)
 	{
-		Buttton_No = btn;
+		Button_No = btn;
 		Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
 		if (PlayerPrefs.GetInt ("unlocking_no_pref_scuba") >= btn) {
 			PlayerPrefs.SetInt ("Level_scuba", btn);
@@ -46,11 +46,11 @@ public GameObject loadingImage;
 	}
 	
 	/// <summary>
-	/// Replays the level last saved in Level_scuba; Buttton_No only gates the load.
+	/// Replays the level last saved in Level_scuba; Button_No only gates the load.
 	/// </summary>
 	public void PlayBtn ()
 	{
-		if (PlayerPrefs.GetInt ("unlocking_no_pref_scuba") >= Buttton_No) {
+		if (PlayerPrefs.GetInt ("unlocking_no_pref_scuba") >= Button_No) {
 			loadingImage.SetActive (true);
 			SceneManager.LoadScene ("GamePlay");
 		}

@@ -8,14 +8,14 @@ public class MissionSelection_fps : MonoBehaviour {
 	Ray myRay;
 	public GameObject[] Buttons;
 	public int unlocking_no;
-	int Buttton_No;
+	int Button_No;
 	// Use this for initialization
 	
 	int levelNum = 1;
 	void Awake ()
 	{
 		Time.timeScale = 1;
-		Buttton_No = 1;
+		Button_No = 1;
 	}
 	void OnApplicationQuit ()
 	{
@@ -41,12 +41,12 @@ public class MissionSelection_fps : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// btn is the 1-based level number. Locked levels do nothing but still update Buttton_No for
+	/// btn is the 1-based level number. Locked levels do nothing but still update Button_No for
 	/// PlayBtn.
 	/// </summary>
 	public void myBtnUpFunctions (int btn)
 	{
-		Buttton_No = btn;
+		Button_No = btn;
 		Camera.main.GetComponent<AudioSource> ().PlayOneShot (clickSound);
 		if (PlayerPrefs.GetInt ("unlocking_no_pref_fps") >= btn) {
 			PlayerPrefs.SetInt ("Level_fps", btn);
@@ -58,11 +58,11 @@ public class MissionSelection_fps : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Loads whatever Level_fps was last saved; Buttton_No only gates the load.
+	/// Loads whatever Level_fps was last saved; Button_No only gates the load.
 	/// </summary>
 	public void PlayBtn ()
 	{
-		if (PlayerPrefs.GetInt ("unlocking_no_pref_fps") >= Buttton_No) {
+		if (PlayerPrefs.GetInt ("unlocking_no_pref_fps") >= Button_No) {
 			loadingImage.SetActive (true);
 			SceneManager.LoadScene ("GamePlay");
 		}

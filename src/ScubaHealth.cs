@@ -41,7 +41,7 @@ public class ScubaHealth : MonoBehaviour
 				}
 	}
 	/// <summary>
-	/// IsHealthDecrease limits bites to one per second. HealthDealy sets it back to true after the
+	/// IsHealthDecrease limits bites to one per second. HealthDelay sets it back to true after the
 	/// pause.
 	/// </summary>
 	void OnCollisionEnter (Collision cols)
@@ -59,8 +59,8 @@ public class ScubaHealth : MonoBehaviour
 			}
 			GameObject painFadeInstance = (GameObject)Instantiate (painFadeObj);
 			painFadeInstance.GetComponent<PainFade> ().FadeIn (PainColor, painTexture, 0.75f);
-			StartCoroutine (HealthDealy ());
-			StartCoroutine (HealthDealy ());
+			StartCoroutine (HealthDelay ());
+			StartCoroutine (HealthDelay ());
 
 			
 			if (GetComponent<AudioSource> () != null&&AttackSound_!=null && !GetComponent < AudioSource > ().isPlaying)
@@ -73,7 +73,7 @@ public class ScubaHealth : MonoBehaviour
 		}
 		
 	}
-	IEnumerator HealthDealy ()
+	IEnumerator HealthDelay ()
 	{
 		yield return new WaitForSeconds (1f);
 		IsHealthDecrease = true;
@@ -96,14 +96,14 @@ public class ScubaHealth : MonoBehaviour
 	{
 		yield return new WaitForSeconds (1f);	
 	}
-	IEnumerator DelayDath ()
+	IEnumerator DelayDeath ()
 	{
 		yield return new WaitForSeconds (4f);
 		iTween.CameraFadeAdd ();
 		
 		iTween.CameraFadeTo (1.0f, 1f);
 	}
-	IEnumerator LoadGAmeOver ()
+	IEnumerator LoadGameOver ()
 	{
 		yield return new WaitForSeconds (4.4f);
 		PlayerPrefs.SetString ("LevelEnd", "GameOver");
@@ -138,8 +138,8 @@ public class ScubaHealth : MonoBehaviour
 		iTween.CameraFadeAdd ();
 		
 		iTween.CameraFadeFrom (1f, 1f);
-		StartCoroutine (DelayDath ());
+		StartCoroutine (DelayDeath ());
 		StartCoroutine (StopShark ());
-		StartCoroutine (LoadGAmeOver ());
+		StartCoroutine (LoadGameOver ());
 	}
 }

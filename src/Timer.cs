@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class Timer : MonoBehaviour
 {
 
-		private float minutes, seconds, miliseconds;
+		private float minutes, seconds, centiseconds;
 		public GameObject Game_Contrller;
 		// Use this for initialization
 		void Start ()
@@ -67,21 +67,21 @@ public class Timer : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				// miliseconds drains 100 per second, so seconds drop about once a second. At 0
+				// centiseconds drains 100 per second, so seconds drop about once a second. At 0
 				// seconds a minute is taken and seconds restart at 59, so 1 minute first shows "0
 				// : 59".
-				if (miliseconds <= 0) {
+				if (centiseconds <= 0) {
 						if (seconds <= 0) {
 								minutes--;
 								seconds = 59;
 						} else if (seconds >= 0) {
 								seconds--;
 						}
-						miliseconds = 100;
+						centiseconds = 100;
 
 				}
 
-				miliseconds -= Time.deltaTime * 100;
+				centiseconds -= Time.deltaTime * 100;
 
 				gameObject.GetComponent<UnityEngine.UI.Text> ().text = string.Format ("{0} : {1}", minutes, seconds);
 
