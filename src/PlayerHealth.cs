@@ -63,7 +63,7 @@ public class PlayerHealth : MonoBehaviour
             }
             Destroy(cols.gameObject);
             DecreaseHealth();
-            GameObject go = (GameObject)GameObject.Instantiate(painFadeObj);
+            GameObject go = GameObject.Instantiate(painFadeObj);
             go.GetComponent<PainFade>().FadeIn(PainColor, painTexture, 0.75f);
         }
 

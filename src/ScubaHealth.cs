@@ -57,9 +57,8 @@ public class ScubaHealth : MonoBehaviour
 			if (cols.gameObject.GetComponent<Animation> () && cols.gameObject.GetComponent<Animation> ().GetClip ("PA_SharkBiteClip")) {
 				cols.gameObject.GetComponent<Animation> ().Play ("PA_SharkBiteClip");
 			}
-			GameObject painFadeInstance = (GameObject)Instantiate (painFadeObj);
+			GameObject painFadeInstance = Instantiate (painFadeObj);
 			painFadeInstance.GetComponent<PainFade> ().FadeIn (PainColor, painTexture, 0.75f);
-			StartCoroutine (HealthDelay ());
 			StartCoroutine (HealthDelay ());
 
 			

@@ -16,10 +16,7 @@ public class Spawn_Objects : MonoBehaviour {
     void Awake()
     {
         // Level number read from prefs. Values outside 1..10 leave time_ and rate_ at zero.
-        int frm_no = PlayerPrefs.GetInt("Level_fps");
-
-
-        switch (frm_no)
+        switch (PlayerPrefs.GetInt("Level_fps"))
         {
             case 1:
                 time_ = 1;
@@ -90,7 +87,7 @@ public class Spawn_Objects : MonoBehaviour {
         Transform Spawn_Transform = Object_Transforms[Random.Range(0, Object_Transforms.Length)];
         GameObject Spawners_ = Spawner_Objs[Random.Range(0, Spawner_Objs.Length)];
 
-        GameObject Clone_ = Instantiate(Spawners_, Spawn_Transform.transform.position, Spawn_Transform.transform.rotation) as GameObject;
+        GameObject Clone_ = Instantiate(Spawners_, Spawn_Transform.transform.position, Spawn_Transform.transform.rotation);
         Clone_.gameObject.SetActive(true);
         Clone_.transform.parent = Clones_Parent.transform;
 

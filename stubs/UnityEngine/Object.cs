@@ -25,14 +25,14 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f) => Host.Destroy(obj, t);
 
-        public static Object Instantiate(Object original) => Copy((GameObject)original);
+        public static T Instantiate<T>(T original) where T : Object => (T)(Object)Copy(original as GameObject);
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var go = Copy((GameObject)original);
+            var go = Copy(original as GameObject);
             go.transform.position = position;
             go.transform.rotation = rotation;
-            return go;
+            return (T)(Object)go;
         }
 
         // A deep copy whose fields that point into the copied hierarchy point at the copy's counterparts.
